@@ -1,0 +1,20 @@
+using Android.App;
+using Android.OS;
+
+namespace TaxiMobile.Android.Customer
+{
+    class ErrorDialogFragment : DialogFragment
+    {
+        public ErrorDialogFragment(Dialog dialog)
+        {
+            Dialog = dialog;
+        }
+
+        public Dialog Dialog { get; private set; }
+
+        public override Dialog OnCreateDialog(Bundle savedInstanceState)
+        {
+            return Dialog;
+        }
+    }
+}
