@@ -15,10 +15,10 @@ namespace TaxiMobile.Android.Customer {
 		public partial class Array {
 			
 			// aapt resource value: 0x7f080000
-			public const int car_arrayEn = 2131230720;
+			public const int spinner_array = 2131230720;
 			
 			// aapt resource value: 0x7f080001
-			public const int car_arrayTh = 2131230721;
+			public const int spinner_array_th = 2131230721;
 			
 			static Array() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -243,10 +243,13 @@ namespace TaxiMobile.Android.Customer {
 			public const int remove = 2130837539;
 			
 			// aapt resource value: 0x7f020024
-			public const int taxi = 2130837540;
+			public const int taxi4 = 2130837540;
 			
 			// aapt resource value: 0x7f020025
 			public const int taxi_info = 2130837541;
+			
+			// aapt resource value: 0x7f020026
+			public const int TaxiOnMapCustomer = 2130837542;
 			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -291,7 +294,7 @@ namespace TaxiMobile.Android.Customer {
 			public const int btnUsa = 2131296264;
 			
 			// aapt resource value: 0x7f09000f
-			public const int cboNumberOfCar = 2131296271;
+			public const int lblNumberOfCar = 2131296271;
 			
 			// aapt resource value: 0x7f090000
 			public const int hybrid = 2131296256;
@@ -345,13 +348,13 @@ namespace TaxiMobile.Android.Customer {
 			public const int textView1 = 2131296289;
 			
 			// aapt resource value: 0x7f090022
-			public const int txtCondition = 2131296290;
+			public const int txt1 = 2131296290;
 			
 			// aapt resource value: 0x7f090009
 			public const int txtHeaderInfo = 2131296265;
 			
 			// aapt resource value: 0x7f09000a
-			public const int txtLocationText = 2131296266;
+			public const int txtLocation = 2131296266;
 			
 			// aapt resource value: 0x7f09000d
 			public const int txtPhoneNumber = 2131296269;
@@ -369,7 +372,7 @@ namespace TaxiMobile.Android.Customer {
 			public const int txtTaxiShortInfo4 = 2131296288;
 			
 			// aapt resource value: 0x7f090024
-			public const int webView = 2131296292;
+			public const int webView1 = 2131296292;
 			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -393,16 +396,16 @@ namespace TaxiMobile.Android.Customer {
 		public partial class Layout {
 			
 			// aapt resource value: 0x7f030000
-			public const int LayoutMapCallTaxi = 2130903040;
+			public const int CallTaxi = 2130903040;
 			
 			// aapt resource value: 0x7f030001
-			public const int ShowWeb = 2130903041;
+			public const int ModalTaxiDescription = 2130903041;
 			
 			// aapt resource value: 0x7f030002
-			public const int SimpleSpinnerDropDownItem = 2130903042;
+			public const int SpinnerItemCustomerDropDownCallTaxi = 2130903042;
 			
 			// aapt resource value: 0x7f030003
-			public const int SimpleSpinnerItem = 2130903043;
+			public const int SpinnerItemCustomerCallTaxi = 2130903043;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -414,7 +417,7 @@ namespace TaxiMobile.Android.Customer {
 		public partial class Raw {
 			
 			// aapt resource value: 0x7f040000
-			public const int Sound = 2130968576;
+			public const int Notification = 2130968576;
 			
 			static Raw() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
