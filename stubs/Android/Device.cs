@@ -71,7 +71,7 @@ namespace Android.App
                 case "quit":
                     return false;
                 case "wait":
-                    Thread.Sleep(TimeSpan.FromSeconds(double.Parse(words[1], CultureInfo.InvariantCulture)));
+                    Try(() => Thread.Sleep(TimeSpan.FromSeconds(double.Parse(words[1], CultureInfo.InvariantCulture))));
                     break;
                 case "screen":
                     Out.Write(Screen());
