@@ -6,27 +6,21 @@ namespace Android.Gms.Maps
     using Android.App;
     using Android.Gms.Maps.Model;
 
+    /// <summary>Nothing is drawn, so the options only chain.</summary>
     public class GoogleMapOptions
     {
-        public int MapType { get; private set; }
-        public bool ZoomControlsEnabled { get; private set; }
-        public bool CompassEnabled { get; private set; }
-
         public GoogleMapOptions InvokeMapType(int mapType)
         {
-            MapType = mapType;
             return this;
         }
 
         public GoogleMapOptions InvokeZoomControlsEnabled(bool enabled)
         {
-            ZoomControlsEnabled = enabled;
             return this;
         }
 
         public GoogleMapOptions InvokeCompassEnabled(bool enabled)
         {
-            CompassEnabled = enabled;
             return this;
         }
     }
@@ -38,11 +32,10 @@ namespace Android.Gms.Maps
         private MapFragment() { }
 
         public GoogleMap Map { get { return map; } }
-        public GoogleMapOptions Options { get; private set; }
 
         public static MapFragment NewInstance(GoogleMapOptions options)
         {
-            return new MapFragment { Options = options };
+            return new MapFragment();
         }
     }
 
