@@ -35,6 +35,7 @@ namespace Android.App
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnResume() { }
         protected virtual void OnPause() { }
+        protected virtual void OnDestroy() { }
 
         public virtual void OnBackPressed()
         {
@@ -44,6 +45,7 @@ namespace Android.App
         internal void PerformCreate() { OnCreate(null); }
         internal void PerformResume() { OnResume(); }
         internal void PerformPause() { OnPause(); }
+        internal void PerformDestroy() { OnDestroy(); }
 
         public void SetContentView(int layoutResID)
         {
@@ -73,8 +75,10 @@ namespace Android.App
 
     public class Dialog
     {
+        /// <summary>As on a phone, a dialog can only be made on the UI thread.</summary>
         public Dialog(Context context)
         {
+            if (!Device.OnUiThread) throw new InvalidOperationException("Can't create handler inside thread that has not called Looper.prepare()");
             Context = context;
         }
 

@@ -16,6 +16,7 @@ namespace Android.Content
 
         public object GetSystemService(string name)
         {
+            Device.AwaitLaunch();
             if (name == VibratorService) return new Vibrator();
             if (name == LocationService) return Device.LocationManager;
             return null;

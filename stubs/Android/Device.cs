@@ -1,4 +1,4 @@
-// Stand-in for the phone: runs one activity on its own UI thread and takes commands a line at a time.
+// Stand-in for the phone: runs the app's activity on one UI thread and takes commands a line at a time.
 namespace Android.App
 {
     using System;
@@ -22,6 +22,7 @@ namespace Android.App
         private static readonly List<Dialog> dialogs = new List<Dialog>();
         private static readonly List<Intent> intents = new List<Intent>();
         private static readonly LocationManager locationManager = new LocationManager();
+        private static readonly ManualResetEventSlim launched = new ManualResetEventSlim(true);
         private static Thread uiThread;
 
         /// <summary>Where dialogs, intents and errors are printed as they happen, and the screen on `screen`.</summary>
@@ -39,26 +40,49 @@ namespace Android.App
         {
             Start(activity);
             string line;
-            while (!activity.IsFinishing && (line = Console.ReadLine()) != null && Execute(line)) { }
-            if (activity.IsFinishing) Out.WriteLine("finished");
+            while (!Activity.IsFinishing && (line = Console.ReadLine()) != null && Execute(line)) { }
+            if (Activity.IsFinishing) Out.WriteLine("finished");
         }
 
-        /// <summary>The UI thread: OnCreate(null), then OnResume().</summary>
+        /// <summary>On the one UI thread of the process: OnCreate(null), then OnResume().</summary>
         public static void Start(Activity activity)
         {
             Activity = activity;
-            uiThread = new Thread(() =>
+            if (uiThread == null)
             {
-                SynchronizationContext.SetSynchronizationContext(new UiContext());
-                foreach (var action in queue.GetConsumingEnumerable())
-                    Try(action);
-            }) { IsBackground = true, Name = "UI" };
-            uiThread.Start();
+                uiThread = new Thread(() =>
+                {
+                    SynchronizationContext.SetSynchronizationContext(new UiContext());
+                    foreach (var action in queue.GetConsumingEnumerable())
+                        Try(action);
+                }) { IsBackground = true, Name = "UI" };
+                uiThread.Start();
+            }
+            launched.Reset();
             Send(() =>
             {
-                activity.PerformCreate();
-                activity.PerformResume();
+                try
+                {
+                    activity.PerformCreate();
+                    activity.PerformResume();
+                }
+                finally
+                {
+                    launched.Set();
+                }
             });
+        }
+
+        internal static bool OnUiThread
+        {
+            get { return uiThread == null || Thread.CurrentThread == uiThread; }
+        }
+
+        /// <summary>On a phone a launch's create and resume run before a worker started in OnCreate gets through to a system service:
+        /// here such a worker waits for the launch, so that this order is certain.</summary>
+        internal static void AwaitLaunch()
+        {
+            if (!OnUiThread) launched.Wait();
         }
 
         /// <summary>Runs one command; false on quit or once the activity is finishing. Before Start, a gps fix becomes the last known one.</summary>
@@ -75,6 +99,16 @@ namespace Android.App
                     break;
                 case "screen":
                     Out.Write(Screen());
+                    break;
+                case "relaunch": // the system finishes the activity, and the launcher creates it anew in the same process
+                    var finished = Activity;
+                    Send(() =>
+                    {
+                        finished.Finish();
+                        finished.PerformPause();
+                        finished.PerformDestroy();
+                    });
+                    Start((Activity)Activator.CreateInstance(finished.GetType()));
                     break;
                 default:
                     Send(() => Command(words));
@@ -203,7 +237,7 @@ namespace Android.App
         /// <summary>Runs the action on the UI thread and waits for it.</summary>
         internal static void Send(Action action)
         {
-            if (uiThread == null || Thread.CurrentThread == uiThread)
+            if (OnUiThread)
             {
                 action();
                 return;
