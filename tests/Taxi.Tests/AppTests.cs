@@ -4,13 +4,15 @@ using System.Linq;
 using System.Threading;
 using Android.App;
 using Android.OS;
+using Android.Views;
+using Android.Widget;
 using Taxi.DataTransfer;
 using TaxiMobile.Android.Customer;
 using Xunit;
 
 namespace Taxi.Tests
 {
-    /// <summary>The phone, with a last known fix, runs one LayoutMapCallTaxi for all app tests; its customer's phone number is on the server.</summary>
+    /// <summary>The phone, with a last known fix, runs LayoutMapCallTaxi for all app tests; its customer's phone number is on the server.</summary>
     public class PhoneFixture
     {
         public PhoneFixture()
@@ -67,13 +69,13 @@ namespace Taxi.Tests
                 Assert.True(Device.Execute(command));
         }
 
-        /// <summary>Calls one taxi through the conditions popup; answers the screen once its row shows.</summary>
+        /// <summary>Calls one taxi through the conditions popup; answers the screen once the call is sent and the awaited text shows.</summary>
         private static string CallTaxi(string awaited)
         {
             Do("type txtPhoneNumber 0812345678", "tap btnCallTaxi");
             Assert.Contains("- Taxi 24 hours in Chiang Mai", WaitFor("[OK] [Cancel]"));
             Do("press OK");
-            return WaitFor(awaited);
+            return WaitFor(s => s.Contains(awaited) && !s.Contains("\"Sending request car...\""));
         }
 
         private static void EndCalls()
@@ -118,6 +120,48 @@ namespace Taxi.Tests
             CallTaxi("dialog \"Taxis are currently serving other passengers please wait and call again.\" [OK]");
             Do("press OK");
             Assert.Contains(" gone ", Line(Device.Screen(), "llTaxiInfo1"));
+        }
+
+        [Fact]
+        public void GpsFix_AfterStart_IsWhereTheTaxiIsCalled()
+        {
+            TestServer.Clear();
+            TestServer.QueueDriver("D001", 18.80, 98.99);
+            Do("gps 18.81 98.99");
+            CallTaxi("marker \"Your Location\" (18.81, 98.99)");
+            Do("gps 18.79 98.98");
+            EndCalls();
+        }
+
+        [Fact]
+        public void ServerRefusal_OfTheCallAndOfTheStatus_ShowsItsMessage()
+        {
+            TestServer.UseRestarted();
+            CallTaxi("dialog \"Unknown customer ");
+            Do("press OK");
+
+            TestServer.Clear();
+            TestServer.QueueDriver("D001", 18.81, 98.99);
+            CallTaxi("Mr.Somchai Jaidee");
+            TestServer.UseRestarted();
+            WaitFor("dialog \"Unknown customer ");
+            EndCalls();
+            while (Device.Screen().Contains("dialog \"Unknown customer "))
+                Do("press OK");
+        }
+
+        [Fact]
+        public void Relaunch_TheNewActivityFollowsTheCalls()
+        {
+            TestServer.Clear();
+            TestServer.QueueDriver("D001", 18.81, 98.99);
+            CallTaxi("Mr.Somchai Jaidee");
+            var finished = Device.Activity;
+            Do("relaunch");
+            WaitFor("marker \"1กข 1234 เชียงใหม่\" (18.81, 98.99)");
+            EndCalls();
+            Thread.Sleep(4000); // more than one status period: a finished activity that still polled would have hidden its row
+            Assert.Equal(ViewStates.Visible, finished.FindViewById<LinearLayout>(Resource.Id.llTaxiInfo1).Visibility);
         }
 
         [Fact]

@@ -10,10 +10,18 @@ namespace Taxi.Tests
     {
         private static readonly string url = "http://localhost:" + LibraryTests.FreePort() + "/";
         private static readonly TaxiServer server = TaxiServer.Start(url);
+        private static readonly string restartedUrl = "http://localhost:" + LibraryTests.FreePort() + "/";
+        private static readonly TaxiServer restarted = TaxiServer.Start(restartedUrl);
 
         public static void Use()
         {
             DataFunction.ServerUrl = url;
+        }
+
+        /// <summary>Points the library at a second server that knows no customer, as a server does after a restart.</summary>
+        public static void UseRestarted()
+        {
+            DataFunction.ServerUrl = restartedUrl;
         }
 
         /// <summary>Empties the queue and removes all calls.</summary>

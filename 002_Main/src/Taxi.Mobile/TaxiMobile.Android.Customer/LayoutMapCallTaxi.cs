@@ -22,7 +22,7 @@ namespace TaxiMobile.Android.Customer
     [Activity(Label = "@string/app_name", MainLauncher = true, Icon="@drawable/icon", ConfigurationChanges=global::Android.Content.PM.ConfigChanges.Orientation | global::Android.Content.PM.ConfigChanges.ScreenSize)]
     public class LayoutMapCallTaxi : Activity, ILocationListener
     {
-        static Timer status = new Timer() { Enabled = false };
+        Timer status = new Timer() { Enabled = false };
 
         private RequestCarPackResult _requestCarPack = new RequestCarPackResult();
         private LinearLayout llHeaderStatus;
@@ -101,7 +101,7 @@ namespace TaxiMobile.Android.Customer
                         _currentLocation.Latitude, _currentLocation.Longitude);
                     if (!newRequestCar.IsSuccess)
                     {
-                        ShowMessage(newRequestCar.ErrorDescription);
+                        RunOnUiThread(() => ShowMessage(newRequestCar.ErrorDescription));
                         return;
                     }
                     requestCarPack = newRequestCar;
@@ -171,7 +171,7 @@ namespace TaxiMobile.Android.Customer
 
                 if (!requestCarNewStatus.IsSuccess)
                 {
-                    ShowMessage(requestCarNewStatus.ErrorDescription);
+                    RunOnUiThread(() => ShowMessage(requestCarNewStatus.ErrorDescription));
                 }
                 else
                 {
@@ -291,6 +291,12 @@ namespace TaxiMobile.Android.Customer
             base.OnResume();
             OnResume_GPS();
             OnResume_Map();
+        }
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+            status.Enabled = false;
+            status.Elapsed -= Status_Elapsed;
         }
 
         public override void OnBackPressed()
@@ -720,6 +726,7 @@ namespace TaxiMobile.Android.Customer
         }
         void OnResume_GPS()
         {
+            InitializeLocation();
             if(!string.IsNullOrEmpty(_locationProvider))
             {
                 _locationManager.RequestLocationUpdates(_locationProvider, 0, 0, this);

@@ -5,6 +5,10 @@ namespace TaxiMobile.Android.Customer
 {
     class ErrorDialogFragment : DialogFragment
     {
+        public ErrorDialogFragment()
+        {
+        }
+
         public ErrorDialogFragment(Dialog dialog)
         {
             Dialog = dialog;
@@ -14,7 +18,7 @@ namespace TaxiMobile.Android.Customer
 
         public override Dialog OnCreateDialog(Bundle savedInstanceState)
         {
-            return Dialog;
+            return Dialog ?? base.OnCreateDialog(savedInstanceState);
         }
     }
 }
