@@ -61,16 +61,10 @@ namespace Android.App
             launched.Reset();
             Send(() =>
             {
-                try
-                {
-                    activity.PerformCreate();
-                    activity.PerformResume();
-                }
-                finally
-                {
-                    launched.Set();
-                }
+                activity.PerformCreate();
+                activity.PerformResume();
             });
+            launched.Set();
         }
 
         internal static bool OnUiThread
