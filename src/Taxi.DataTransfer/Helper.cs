@@ -38,10 +38,9 @@ namespace Taxi.DataTransfer
             return url;
         }
 
-        public static string GetRequest(params object[] version)
+        public static string GetRequest(params object[] parameters)
         {
-            var url = string.Format(GetFormat(version.Length), version);
-            return url;
+            return string.Format(GetFormat(parameters.Length), parameters);
         }
     }
 }

@@ -696,13 +696,13 @@ namespace TaxiMobile.Android.Customer
                 {
                     if (this.requestCarPack.ServiceVersion != null && !Helper.isMatchingServerVersion(this.requestCarPack.ServiceVersion))
                     {
-                        Action system = () =>
+                        Action openStorePage = () =>
                         {
                             var uri = global::Android.Net.Uri.Parse("https://play.google.com/store/apps/details?id=com.ObtaFen.TaxiMobile.Customer");
                             var intent = new Intent(Intent.ActionView, uri);
                             StartActivity(intent);
                         };
-                        ShowMessageError(errorInitialize, system);
+                        ShowMessageError(errorInitialize, openStorePage);
                     }
                     else
                         ShowMessageError(errorInitialize);
