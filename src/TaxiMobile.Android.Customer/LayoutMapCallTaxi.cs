@@ -515,8 +515,7 @@ namespace TaxiMobile.Android.Customer
 
         string GetDeviceID()
         {
-            string deviceId = global::Android.OS.Build.Manufacturer + "-" + global::Android.OS.Build.Model + "-" + global::Android.OS.Build.Serial;
-            return deviceId;
+            return global::Android.OS.Build.Manufacturer + "-" + global::Android.OS.Build.Model + "-" + global::Android.OS.Build.Serial;
         }
         #endregion
 
@@ -751,7 +750,7 @@ namespace TaxiMobile.Android.Customer
             else
             {
                 //For temporary testing
-                if (this.txtPhoneNumber.Text == "0123456789")
+                if (this.txtPhoneNumber.Text == Helper.testPhoneNumber)
                 {
                     _currentLocation = new Location(_locationProvider);
                     _currentLocation.Latitude = 18.857781;
